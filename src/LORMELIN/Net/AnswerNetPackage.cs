@@ -1,0 +1,9 @@
+namespace LORMELIN.Net
+{
+    /// <summary>
+    /// 应答网络包
+    /// </summary>
+    public abstract class AnswerNetPackage
+    {
+    }
+}
