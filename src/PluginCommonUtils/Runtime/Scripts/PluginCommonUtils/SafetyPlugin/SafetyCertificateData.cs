@@ -207,7 +207,7 @@ namespace LORMELIN.PluginCommonUtils.Safety
         /// 有效客户端数
         /// </summary>
         /// <returns></returns>
-        public int ValidClientCount() => localOrNet == SafetyCertificateData.EXLocalOrNet.Local ? 1 : pcCountWhenNet;
+        public int ValidClientCount() => localOrNet == EXLocalOrNet.Local ? 1 : pcCountWhenNet;
     }
 
     /// <summary>
